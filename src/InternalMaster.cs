@@ -269,6 +269,7 @@ namespace InternalMaster {
         private void PrepareIntelliEditEa() {
             if (m_IntelliEdit == null) return;
             if (m_CurrentTableEa == null) return;
+            if (!m_IsDbFileOpen) LoadDb();
 
             for (int u = 0; u < m_IntelliEdit.Length; u++) {
                 if (m_IntelliEdit[u].IsUsed(m_CurrentTableEa.TableName)) {
@@ -294,8 +295,8 @@ namespace InternalMaster {
             int column = dataGridViewEa.CurrentCell.ColumnIndex;
             int row = dataGridViewEa.CurrentCell.RowIndex;
 
-            string tableName = m_CurrentDataSetEa.Tables[listBox1.SelectedIndex].TableName;
-            string columnName = m_CurrentDataSetEa.Tables[listBox1.SelectedIndex].Columns[column].ColumnName;
+            string tableName = m_CurrentTableEa.TableName;
+            string columnName = m_CurrentTableEa.Columns[column].ColumnName;
 
             if (m_CurrentIntelliEditEa != null) {
                 if (!m_CurrentIntelliEditEa.AreYou(tableName, columnName)) {
@@ -466,6 +467,7 @@ namespace InternalMaster {
 
                 m_ChangeColumnSema = true;
             }
+            NavigateIntelliEditEa();
         }
 
         private void dataGridViewEa_Enter(object sender, EventArgs e) {
@@ -1503,6 +1505,7 @@ namespace InternalMaster {
             }
 
             m_CurrentTableEa = m_DataSetEa[databaseIndex].Tables[tableIndex];
+            PrepareIntelliEditEa();
 
             dataGridViewEa.DataSource = m_CurrentTableEa;
             // Must follow binding, since the grid's columns are generated from the DataSource.
@@ -1519,6 +1522,7 @@ namespace InternalMaster {
                 return;
             }
             m_DatabaseIndex = tabChangeDb.SelectedIndex;
+            m_CurrentDataSetEa = m_DataSetEa[m_DatabaseIndex];
             int tableIndex = 0;
             switch (tabChangeDb.SelectedIndex) {
                 case 0: tableIndex = listBox1.SelectedIndex; break;

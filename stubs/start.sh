@@ -8,4 +8,5 @@ standin=$root/stubs/fifa12
 [ -d "$standin" ] || python3 "$root/stubs/fifa12.py" "$standin"
 cd "$root/src/bin/Debug/net48"
 export MONO_IOMAP=all MONO_REGISTRY_PATH="$standin/registry"
+export MONO_HELP_VIEWER=${MONO_HELP_VIEWER:-$root/stubs/help-viewer.sh}
 exec mono InternalMaster.exe "$@"
