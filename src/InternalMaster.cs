@@ -440,13 +440,9 @@ namespace InternalMaster {
                     break;
 
                 case FieldDescriptor.EFieldTypes.ELongString:
+                case FieldDescriptor.EFieldTypes.EString2:
                     textTypeEa.Text = "String";
                     m_IsIntegerColumnEa = false;
-                    break;
-
-                // This case sets neither the type box nor m_IsIntegerColumnEa, so both keep the
-                // values of the column described before.
-                case FieldDescriptor.EFieldTypes.EString2:
                     break;
             }
 
@@ -897,10 +893,10 @@ namespace InternalMaster {
         }
 
         private void DeleteRecords() {
-            // Removing a row from the bound grid also removes the record behind it from
-            // m_CurrentTableEa.
+            // Removing the record behind a row from m_CurrentTableEa also removes the row from the
+            // bound grid.
             foreach (DataGridViewRow row in dataGridViewEa.SelectedRows) {
-                dataGridViewEa.Rows.Remove(row);
+                m_CurrentTableEa.Rows.Remove(((DataRowView)row.DataBoundItem).Row);
             }
         }
 
