@@ -70,6 +70,9 @@ namespace InternalMaster {
         #region Constructor
         public InternalMaster(string fileName) {
             InitializeComponent();
+            // Mono sizes a tool strip text box by its preferred width, which is 0 there, so the
+            // search box keeps the designer's width as its minimum.
+            textSearch.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
 
             // Captured at start-up. The Intelli-Edit dialog, IntelliEdit.xsd and the help file are
             // looked up relative to this folder.

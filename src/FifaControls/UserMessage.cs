@@ -79,7 +79,7 @@ namespace FifaControls {
 
         private static string GetText(int id, string text) {
             switch (id) {
-                case 1: return "The file has been changed. Do you want to save the changes?";
+                case 1: return "Do you want to save the changes to the file?";
                 case 1013: return "Type the text to search and choose the column to search in.";
                 case 5045: return "Select the records first.";
                 case 5046: return "There are no copied records. Copy some records first.";

@@ -104,6 +104,7 @@ public class GridTests {
     [Fact]
     public void FindIgnoresCaseWrapsAndChecksTheCurrentRowLast() {
         var form = OpenTable(0, 1);
+        Assert.Equal(200, Ui.Get<ToolStripTextBox>(form, "textSearch").Width);
         Search(form, "teamname", "R");
         Ui.Click(form, "buttonFind");
         Assert.Equal(1, CurrentRow(form));

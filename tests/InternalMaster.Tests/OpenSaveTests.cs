@@ -61,6 +61,33 @@ public class OpenSaveTests {
         form.Dispose();
     }
 
+    /// <summary>
+    /// The language database's XML lists none of the save's tables, so they keep their short
+    /// names, and an integer field's range is 0 to 2^depth - 1.
+    /// </summary>
+    [Fact]
+    public void TablesTheXmlDoesNotListKeepTheirShortNames() {
+        var form = new InternalMaster.InternalMaster(null);
+        form.Show();
+        string xml = Path.Combine(Ui.StandIn, "FIFA 12", "Game", "data", "loc", "eng_us-meta.xml");
+        Ui.Answer(() => Ui.Click(form, "menuOpen"), Ui.Pick(xml), Ui.Pick(Ui.CopySave()));
+        Assert.Equal(new object[] { "plyr", "team", "tpli" }, Ui.Get<ListBox>(form, "listBox1").Items.Cast<object>());
+        Ui.Get<ListBox>(form, "listBox1").SelectedIndex = 0;
+        Assert.Equal("ovrr", Ui.Get<ComboBox>(form, "comboSearchEa").Text);
+        Assert.Equal(127, Ui.Get<NumericUpDown>(form, "numericMaxEa").Value);
+        form.Dispose();
+    }
+
+    [Fact]
+    public void TextLongerThanItsFieldIsCutOnSave() {
+        string save = Ui.CopySave();
+        var form = Ui.Open(save);
+        Ui.Get<DataSet[]>(form, "m_DataSetEa")[0].Tables["teams"].Rows[2]["teamname"] = "Eastport Athletic Reserves FC";
+        Ui.Answer(() => Ui.Click(form, "menuClose"), Ui.Press("Yes"));
+        Assert.Equal("Eastport Athletic Reserv", Reopen(save)[0].Tables["teams"].Rows[2]["teamname"]);
+        form.Dispose();
+    }
+
     [Fact]
     public void CloseYesWritesTheSaveAndKeepsTheOldAsBak() {
         string save = Ui.CopySave();
