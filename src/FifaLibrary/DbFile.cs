@@ -108,7 +108,9 @@ namespace FifaLibrary {
         public byte[] ToBytes() {
             int n = m_Table.Length;
             byte[][] tables = new byte[n][];
-            int length = 24 + 8 * n + 4;
+            // Table offsets count from the first byte after the index CRC.
+            int tablesStart = 24 + 8 * n + 4;
+            int length = tablesStart;
             for (int t = 0; t < n; t++) {
                 tables[t] = m_Table[t].ToBytes();
                 length += tables[t].Length;
@@ -120,10 +122,10 @@ namespace FifaLibrary {
             WriteInt(result, 16, n);
             WriteInt(result, 20, (int)FifaUtil.ComputeCrc(result, 0, 20));
 
-            int position = 24 + 8 * n + 4;
+            int position = tablesStart;
             for (int t = 0; t < n; t++) {
                 Encoding.ASCII.GetBytes(m_Table[t].TableDescriptor.ShortName, 0, 4, result, 24 + 8 * t);
-                WriteInt(result, 24 + 8 * t + 4, position - (24 + 8 * n + 4));
+                WriteInt(result, 24 + 8 * t + 4, position - tablesStart);
                 Array.Copy(tables[t], 0, result, position, tables[t].Length);
                 position += tables[t].Length;
             }
