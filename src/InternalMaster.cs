@@ -78,13 +78,16 @@ namespace InternalMaster {
             // looked up relative to this folder.
             m_LaunchDir = Environment.CurrentDirectory;
 
+            // The About box needs nothing from the install.
+            m_AboutForm = new AboutForm();
+
             //  Determine the latest installed version of FIFA.
             //  Here we make use of the registry information to determine
             //  what versions of FIFA have been installed.
             //  We picked the latest install since we support multiple version.
             string latestFifaInstalled = RegistryInfo.GetLatestFifaInstalled();
             // Without an install, the constructor stops here. The tool strip, disabled by the
-            // designer, stays disabled, and m_AboutForm is not created.
+            // designer, stays disabled.
             if (latestFifaInstalled == null) {
                 m_UserMessage.ShowMessage(10004);
                 return;
@@ -99,8 +102,6 @@ namespace InternalMaster {
 
             EnableMenus(false);
             EnablePanels(false);
-
-            m_AboutForm = new AboutForm();
         }
         #endregion
 

@@ -42,14 +42,18 @@ public class IntelliEditTests {
     }
 
     [Fact]
-    public void DomainOnIntegerColumnWritesRangeLowPlusIndex() {
-        var form = OpenWithSchema();
+    public void DomainOfThreeItemsOnIntegerColumnWritesRangeLowPlusIndex() {
+        string schema = Path.Combine(Ui.StandIn, "heights.xml");
+        File.WriteAllText(schema, "<IntelliEdit><UseDomain><Table>players</Table><Column>height</Column><Domain>height</Domain></UseDomain>"
+            + "<DomainList><Name>height</Name><Count>3</Count><Item0>lowest</Item0><Item1>second</Item1><Item2>third</Item2></DomainList></IntelliEdit>");
+        var form = Ui.Open(Ui.CopySave());
+        Ui.Answer(() => Ui.Click(form, "menuLoadIntelli"), Ui.Pick(schema));
         Ui.Get<ListBox>(form, "listBox1").SelectedIndex = 0;
-        var cell = MoveTo(form, 1, "preferredfoot");
+        var cell = MoveTo(form, 1, "height");
         var combo = Ui.Get<ComboBox>(form, "comboIntelliEa");
-        Assert.Equal("Left", combo.SelectedItem);
-        combo.SelectedIndex = 0;
-        Assert.Equal(1, cell.Value);
+        Assert.Equal(new object[] { "lowest", "second", "third" }, combo.Items.Cast<object>());
+        combo.SelectedIndex = 2;
+        Assert.Equal(152, cell.Value);
         form.Dispose();
     }
 

@@ -37,6 +37,7 @@ public class OpenSaveTests {
             Directory.Move(key + " moved", key);
         }
         Assert.False(Ui.Get<ToolStrip>(form, "toolStrip").Enabled);
+        Ui.Answer(() => Ui.Click(form, "menuAbout"), Ui.Press("OK", "Internal Master 12\nBeta 1"));
         form.Dispose();
     }
 
