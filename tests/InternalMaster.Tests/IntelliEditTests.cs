@@ -10,9 +10,9 @@ using Xunit;
 /// Jobs 13, 16 and 18: Intelli-Edit, Export All of the shown database, and Help.
 /// </summary>
 public class IntelliEditTests {
-    static InternalMaster.InternalMaster OpenWithSchema() {
+    static InternalMaster.InternalMaster OpenWithSchema(string schema = null) {
         var form = Ui.Open(Ui.CopySave());
-        Ui.Answer(() => Ui.Click(form, "menuLoadIntelli"), Ui.Pick(Path.Combine(Ui.LaunchDir, "IntelliEdit.xml")));
+        Ui.Answer(() => Ui.Click(form, "menuLoadIntelli"), Ui.Pick(schema ?? Path.Combine(Ui.LaunchDir, "IntelliEdit.xml")));
         return form;
     }
 
@@ -46,8 +46,7 @@ public class IntelliEditTests {
         string schema = Path.Combine(Ui.StandIn, "heights.xml");
         File.WriteAllText(schema, "<IntelliEdit><UseDomain><Table>players</Table><Column>height</Column><Domain>height</Domain></UseDomain>"
             + "<DomainList><Name>height</Name><Count>3</Count><Item0>lowest</Item0><Item1>second</Item1><Item2>third</Item2></DomainList></IntelliEdit>");
-        var form = Ui.Open(Ui.CopySave());
-        Ui.Answer(() => Ui.Click(form, "menuLoadIntelli"), Ui.Pick(schema));
+        var form = OpenWithSchema(schema);
         Ui.Get<ListBox>(form, "listBox1").SelectedIndex = 0;
         var cell = MoveTo(form, 1, "height");
         var combo = Ui.Get<ComboBox>(form, "comboIntelliEa");
