@@ -145,11 +145,12 @@ namespace InternalMaster {
         #region DataSet
         /// <summary>
         /// Hooked in LoadEA to every table of every database. The limits are read from the min/max
-        /// boxes, which hold the range of the column last picked in comboSearchEa. ProposedValue
-        /// must convert to int, and a value out of range is replaced by the bound as a string.
+        /// boxes, which hold the range of the column last picked in comboSearchEa, and apply to that
+        /// column of the shown table only. ProposedValue must convert to int, and a value out of
+        /// range is replaced by the bound as a string.
         /// </summary>
         private void mDataSetEa_ColumnChanging(object sender, DataColumnChangeEventArgs e) {
-            if (m_IsIntegerColumnEa) {
+            if (m_IsIntegerColumnEa && e.Column.Table == m_CurrentTableEa && e.Column.Ordinal == comboSearchEa.SelectedIndex) {
                 int valueMin = (int)numericMinEa.Value;
                 int valueMax = (int)numericMaxEa.Value;
                 int value = System.Convert.ToInt32(e.ProposedValue);
@@ -244,6 +245,7 @@ namespace InternalMaster {
             listBox4.Items.Clear();
 
             dataGridViewEa.DataSource = null;
+            m_CurrentTableEa = null;
 
             comboIntelliEa.Text = string.Empty;
             comboSearchEa.Text = string.Empty;
@@ -520,6 +522,7 @@ namespace InternalMaster {
             for (int u = 0; u < nUseDomain; u++) {
                 DataRow row = m_IntelliEditSet.Tables["UseDomain"].Rows[u];
                 string domain = row.ItemArray[2].ToString();
+                items = null;
 
                 for (int v = 0; v < nDomainList; v++) {
                     DataRow r = m_IntelliEditSet.Tables["DomainList"].Rows[v];
@@ -711,6 +714,7 @@ namespace InternalMaster {
 
         private void menuExportCsv_Click(object sender, EventArgs e) {
             DataTable t = m_CurrentTableEa;
+            if (t == null) return;
             string fileName = null;
             saveFileDialog.Filter = "Text Unicode files (*.txt)|*.txt";
             saveFileDialog.FilterIndex = 1;
@@ -734,6 +738,7 @@ namespace InternalMaster {
 
         private void menuImportCsv_Click(object sender, EventArgs e) {
             DataTable t = m_CurrentTableEa;
+            if (t == null) return;
 
             openXmlFileDialog.FileName = t.TableName;
             openXmlFileDialog.Filter = "Text Unicode files (*.txt)|*.txt";
@@ -840,6 +845,7 @@ namespace InternalMaster {
 
             g = dataGridViewEa;
             t = m_CurrentTableEa;
+            if (t == null) return;
 
             m_CopiedTableName = t.TableName;
 
@@ -863,6 +869,7 @@ namespace InternalMaster {
         }
 
         private bool CanPaste() {
+            if (m_CurrentTableEa == null) return false;
             if (m_CopiedRecords == null || m_CopiedRecords.Length == 0) {
                 m_UserMessage.ShowMessage(5046);
                 return false;
@@ -928,6 +935,7 @@ namespace InternalMaster {
         }
 
         private void menuCount_Click(object sender, EventArgs e) {
+            if (m_CurrentTableEa == null) return;
             string s = "Record counter = " + m_CurrentTableEa.Rows.Count.ToString();
             m_UserMessage.ShowMessage(20000, s);
         }
@@ -956,6 +964,7 @@ namespace InternalMaster {
                 m_UserMessage.ShowMessage(1013);
                 return;
             }
+            if (m_CurrentTableEa == null) return;
 
             string s = textSearch.Text.ToString();
             string s0 = s.ToLower();
@@ -1080,6 +1089,7 @@ namespace InternalMaster {
             m_DataSetEa = m_InternalFile.ConvertToDataSet();
             m_CurrentDataSetEa = m_DataSetEa[0];
             m_DatabaseIndex = 0;
+            tabChangeDb.SelectedIndex = 0;
 
             // Every table of every database gets the range clamp, not only the one on screen.
             for (int db = 0; db < m_DataSetEa.Length; db++) {

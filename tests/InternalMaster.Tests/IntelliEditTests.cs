@@ -83,15 +83,27 @@ public class IntelliEditTests {
 
     [Fact]
     public void ExportAllWritesTheTablesOfTheShownDatabase() {
-        var form = Ui.Open(Ui.CopySave());
-        Ui.Get<TabControl>(form, "tabChangeDb").SelectedIndex = 1;
+        string save = Ui.CopySave();
+        var form = Ui.Open(save);
+        var tabs = Ui.Get<TabControl>(form, "tabChangeDb");
+        tabs.SelectedIndex = 1;
+        string[] files = ExportAll(form);
+        Assert.Equal(new[] { "career_users.txt" }, files.Select(Path.GetFileName));
+        Assert.StartsWith("userid\tfirstname\tsurname", File.ReadAllLines(files[0])[0]);
+
+        // A save opened again after Close shows, and exports, the database of its tab.
+        Ui.Answer(() => Ui.Click(form, "menuClose"), Ui.Press("No"));
+        Ui.Answer(() => Ui.Click(form, "menuOpen"), Ui.Pick(Ui.Meta), Ui.Pick(save));
+        Assert.Contains(tabs.SelectedIndex == 0 ? "players.txt" : "career_users.txt", ExportAll(form).Select(Path.GetFileName));
+        form.Dispose();
+    }
+
+    static string[] ExportAll(InternalMaster.InternalMaster form) {
         string folder = Path.Combine(Ui.StandIn, Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         Ui.Get<FolderBrowserDialog>(form, "folderBrowser").SelectedPath = folder;
         Ui.Answer(() => Ui.Click(form, "buttonExportMulti"), Ui.Press("OK"));
-        Assert.Equal(new[] { "career_users.txt" }, Directory.GetFiles(folder).Select(Path.GetFileName));
-        Assert.StartsWith("userid\tfirstname\tsurname", File.ReadAllLines(Path.Combine(folder, "career_users.txt"))[0]);
-        form.Dispose();
+        return Directory.GetFiles(folder);
     }
 
     [Fact]

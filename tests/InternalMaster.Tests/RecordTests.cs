@@ -30,11 +30,14 @@ public class RecordTests {
     [Fact]
     public void CopyAndPasteAppendsTheCopies() {
         var form = OpenTeams();
+        // The range of the integer column picked in the combo applies to that column alone.
+        Ui.Get<ComboBox>(form, "comboSearchEa").SelectedItem = "domesticprestige";
         Select(form, 1);
         Ui.Click(form, "menuCopy");
         Ui.Click(form, "buttonPasteRecord");
         Ui.Click(form, "buttonPasteRecord");
         Assert.Equal(new[] { "Northbridge FC", "Riverside United", "Eastport Athletic", "Riverside United", "Riverside United" }, Names(form));
+        Assert.Equal(8000000, ((DataTable)Ui.Get<DataGridView>(form, "dataGridViewEa").DataSource).Rows[4]["transferbudget"]);
         form.Dispose();
     }
 
@@ -80,7 +83,10 @@ public class RecordTests {
 
     [Fact]
     public void ExportSingleWritesUtf16TabSeparatedTextWithEscapes() {
-        var form = OpenTeams();
+        var form = Ui.Open(Ui.CopySave());
+        // Before a table is chosen, Export Single does nothing.
+        Ui.Answer(() => Ui.Click(form, "buttonExportSingle"));
+        Ui.Get<ListBox>(form, "listBox1").SelectedIndex = 1;
         ((DataTable)Ui.Get<DataGridView>(form, "dataGridViewEa").DataSource).Rows[0]["teamname"] = "A\tB\nC\rD";
         string fileName = Path.Combine(Ui.StandIn, Guid.NewGuid().ToString("N") + ".txt");
         Ui.Answer(() => Ui.Click(form, "menuExportCsv"), Ui.Pick(fileName));
