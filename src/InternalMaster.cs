@@ -1091,7 +1091,7 @@ namespace InternalMaster {
             m_DatabaseIndex = 0;
             tabChangeDb.SelectedIndex = 0;
 
-            // Every table of every database gets the range clamp, not only the one on screen.
+            // Every table of every database gets the range clamp, which acts on the shown table only.
             for (int db = 0; db < m_DataSetEa.Length; db++) {
                 for (int t = 0; t < m_DataSetEa[db].Tables.Count; t++) {
                     m_DataSetEa[db].Tables[t].ColumnChanging += new DataColumnChangeEventHandler(mDataSetEa_ColumnChanging);

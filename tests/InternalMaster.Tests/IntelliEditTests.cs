@@ -94,7 +94,8 @@ public class IntelliEditTests {
         // A save opened again after Close shows, and exports, the database of its tab.
         Ui.Answer(() => Ui.Click(form, "menuClose"), Ui.Press("No"));
         Ui.Answer(() => Ui.Click(form, "menuOpen"), Ui.Pick(Ui.Meta), Ui.Pick(save));
-        Assert.Contains(tabs.SelectedIndex == 0 ? "players.txt" : "career_users.txt", ExportAll(form).Select(Path.GetFileName));
+        Assert.Equal(0, tabs.SelectedIndex);
+        Assert.Contains("players.txt", ExportAll(form).Select(Path.GetFileName));
         form.Dispose();
     }
 
