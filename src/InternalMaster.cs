@@ -829,7 +829,7 @@ namespace InternalMaster {
             statusLabel.Text = "Ready";
         }
 
-        private void InternalMaster09_FormClosing(object sender, FormClosingEventArgs e) {
+        private void InternalMaster_FormClosing(object sender, FormClosingEventArgs e) {
         }
         #endregion
 
@@ -1487,7 +1487,7 @@ namespace InternalMaster {
             }
         }
 
-        private void listBoxEa_SelectedIndexChanged(object sender, EventArgs e) {
+        private void listBox1_SelectedIndexChanged(object sender, EventArgs e) {
             int tableIndex = listBox1.SelectedIndex;
             ShowGridView(0, tableIndex);
         }
@@ -1989,7 +1989,7 @@ namespace InternalMaster {
             this.listBox1.Name = "listBox1";
             this.listBox1.Size = new System.Drawing.Size(173, 496);
             this.listBox1.TabIndex = 0;
-            this.listBox1.SelectedIndexChanged += new System.EventHandler(this.listBoxEa_SelectedIndexChanged);
+            this.listBox1.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
             // 
             // tabDB2
             // 
@@ -2388,7 +2388,7 @@ namespace InternalMaster {
             this.MainMenuStrip = this.mainMenu;
             this.Name = "InternalMaster";
             this.Text = "Internal Master 11";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.InternalMaster09_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.InternalMaster_FormClosing);
             this.mainMenu.ResumeLayout(false);
             this.mainMenu.PerformLayout();
             this.statusStrip.ResumeLayout(false);
