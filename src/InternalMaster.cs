@@ -153,7 +153,7 @@ namespace InternalMaster {
             if (m_IsIntegerColumnEa && e.Column.Table == m_CurrentTableEa && e.Column.Ordinal == comboSearchEa.SelectedIndex) {
                 int valueMin = (int)numericMinEa.Value;
                 int valueMax = (int)numericMaxEa.Value;
-                int value = System.Convert.ToInt32(e.ProposedValue);
+                int value = Convert.ToInt32(e.ProposedValue);
 
                 // Min 0 with max -1 means no limits. Max -1 alone means only the lower bound
                 // applies. Example with min 10 and max 50: 7 becomes "10" and 80 becomes "50".
@@ -322,7 +322,7 @@ namespace InternalMaster {
             if (m_CurrentIntelliEditEa != null) {
                 // The flag is cleared so the selection Show makes in the picker does not write a
                 // key back into the cell.
-                if (m_ChangeValueSema == true) {
+                if (m_ChangeValueSema) {
                     m_ChangeValueSema = false;
 
                     // A row past the table's end has no value to show, so the combo is emptied.
@@ -389,12 +389,12 @@ namespace InternalMaster {
             FieldDescriptor f = t.FieldDescriptors[columnIndex];
 
             switch (f.FieldType) {
-                case FifaLibrary.FieldDescriptor.EFieldTypes.EString1:
+                case FieldDescriptor.EFieldTypes.EString1:
                     textTypeEa.Text = "String";
                     m_IsIntegerColumnEa = false;
                     break;
 
-                case FifaLibrary.FieldDescriptor.EFieldTypes.EInteger:
+                case FieldDescriptor.EFieldTypes.EInteger:
                     textTypeEa.Text = "Integer";
                     m_IsIntegerColumnEa = true;
 
@@ -840,11 +840,8 @@ namespace InternalMaster {
         /// copies only in that same table.
         /// </summary>
         private void menuCopy_Click(object sender, EventArgs e) {
-            DataGridView g = null;
-            DataTable t = null;
-
-            g = dataGridViewEa;
-            t = m_CurrentTableEa;
+            DataGridView g = dataGridViewEa;
+            DataTable t = m_CurrentTableEa;
             if (t == null) return;
 
             m_CopiedTableName = t.TableName;
@@ -966,7 +963,7 @@ namespace InternalMaster {
             }
             if (m_CurrentTableEa == null) return;
 
-            string s = textSearch.Text.ToString();
+            string s = textSearch.Text;
             string s0 = s.ToLower();
             int column = comboSearchEa.SelectedIndex;
             int numberOfRows = m_CurrentTableEa.Rows.Count;
@@ -984,7 +981,6 @@ namespace InternalMaster {
             bool found = false;
 
             while (true) {
-                string s1 = m_CurrentTableEa.Rows[row].ItemArray[column].ToString();
                 string s2 = dataGridViewEa[column, row].Value.ToString();
                 string s3 = s2.ToLower();
 
@@ -1124,9 +1120,6 @@ namespace InternalMaster {
                     listBox4.Items.Add(m_DataSetEa[3].Tables[t].TableName);
                 }
             }
-
-            m_ChangeColumnSema = false;
-            m_ChangeColumnSema = true;
 
             m_IsEaFileOpen = true;
             EnableMenus(true);
