@@ -1003,9 +1003,8 @@ namespace InternalMaster {
         }
 
         private void textSearch_KeyDown(object sender, KeyEventArgs e) {
-
-            // KeyValue 13 is Enter, which runs a substring find.
-            if (e.KeyValue == 13) {
+            // Enter runs a substring find.
+            if (e.KeyCode == Keys.Enter) {
                 buttonFind.PerformClick();
             }
         }
