@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// Jobs 4 to 7: show a table, describe a column, edit a cell, find.
+/// Show a table, describe a column, edit a cell, find.
 /// </summary>
 public class GridTests {
     static InternalMaster.InternalMaster OpenTable(int database, int table) {

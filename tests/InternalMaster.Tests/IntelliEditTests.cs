@@ -7,7 +7,7 @@ using FifaLibrary;
 using Xunit;
 
 /// <summary>
-/// Jobs 13, 16 and 18: Intelli-Edit, Export All of the shown database, and Help.
+/// Intelli-Edit, Export All of the shown database, and Help.
 /// </summary>
 public class IntelliEditTests {
     static InternalMaster.InternalMaster OpenWithSchema(string schema = null) {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// Jobs 15, 17 and 19: exit, enable all messages, about.
+/// Exit, enable all messages, about.
 /// </summary>
 public class MenuTests {
     /// <summary>

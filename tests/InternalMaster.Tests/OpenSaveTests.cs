@@ -6,7 +6,7 @@ using FifaLibrary;
 using Xunit;
 
 /// <summary>
-/// Jobs 1, 2, 3 and 14: start, start with no install, open a save, close with or without saving.
+/// Start, start with no install, open a save, close with or without saving.
 /// </summary>
 public class OpenSaveTests {
     static DataSet[] Reopen(string save) {

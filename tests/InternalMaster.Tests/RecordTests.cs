@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// Jobs 8 to 12: copy, paste, replace, delete, count and export records.
+/// Copy, paste, replace, delete, count and export records.
 /// </summary>
 public class RecordTests {
     static InternalMaster.InternalMaster OpenTeams() {
