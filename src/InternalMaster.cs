@@ -507,7 +507,6 @@ namespace InternalMaster {
             int nCrossTable = m_IntelliEditSet.Tables["CrossTable"].Rows.Count;
             int nUseDomain = m_IntelliEditSet.Tables["UseDomain"].Rows.Count;
             int nDomainList = m_IntelliEditSet.Tables["DomainList"].Rows.Count;
-            string[] items = null;
 
             // CrossTable entries take indexes 0 to nCrossTable - 1, and UseDomain entries follow
             // them.
@@ -522,7 +521,7 @@ namespace InternalMaster {
             for (int u = 0; u < nUseDomain; u++) {
                 DataRow row = m_IntelliEditSet.Tables["UseDomain"].Rows[u];
                 string domain = row.ItemArray[2].ToString();
-                items = null;
+                string[] items = null;
 
                 for (int v = 0; v < nDomainList; v++) {
                     DataRow r = m_IntelliEditSet.Tables["DomainList"].Rows[v];
